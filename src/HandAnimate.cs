@@ -119,7 +119,7 @@ public class HandAnimate : MonoBehaviour
             ani.SetBool("makeshot", true);
             ani.SetBool("leftshot", true);
             ani.SetBool("rightshot", true);
-            Scripts.strikerConfig.RotateStriker.moveLR = true;
+            Scripts.strikerConfig.strikerLR.moveLR = true;
             moveback = false;
             swipeAni_UI.SetActive(true);
         }

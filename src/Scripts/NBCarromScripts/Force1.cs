@@ -9,7 +9,7 @@ namespace Scripts.NBCarromScripts
     {
         public float moveforce, Upforce;
         private Rigidbody rb;
-        private bool MoveBtn;
+        public bool MoveBtn;
         public bool shoot;
 
 

@@ -9,7 +9,7 @@ namespace Scripts.coinScript {
     public class PacketCoinDetect : MonoBehaviour {
         private FreezRelease Freezecall;
         private ScoreMaintance smcall;
-        private Scripts.strikerConfig.Force fcall;
+        private Scripts.NBCarromScripts.Force1 fcall;
         private coinPos cpcall;
         private string searchcoinname;
         private int coinCountHere;
@@ -18,7 +18,7 @@ namespace Scripts.coinScript {
         void Start() {
             Freezecall = GameObject.Find("strikerCont").GetComponent<FreezRelease>();
             smcall = GameObject.Find("PlayerAImanager").GetComponent<ScoreMaintance>();
-            fcall = GameObject.Find("Striker").GetComponent<Scripts.strikerConfig.Force>();
+            fcall = GameObject.Find("Striker").GetComponent<Scripts.NBCarromScripts.Force1>();
             cpcall = GameObject.Find("CoinFallIn").GetComponent<coinPos>();
             coinCountHere = 0;
 
