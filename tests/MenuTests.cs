@@ -49,18 +49,15 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void FreeStyleAndBlackOnBoardSixLoadLevelFour()
+    public void BlackPickAndFreeStyleOnBoardSixLoadLevelFour()
     {
         Load(0);
         Host.Do("click MainMenu Board6select");
-        Host.Do("click MainMenu FreeStyle");
-        Assert.Equal(1, MainMenuController.selectedplaystyle);
-        Host.Do("wait 1.1");
-        Assert.Equal(4, Application.loadedLevel);
-        Load(0);
         Host.Do("click MainMenu selectBlack");
         Assert.Equal("blackcoins", MainMenuController.Usercoin);
-        Assert.Equal(0, MainMenuController.selectedplaystyle);
+        Assert.Equal("whitecoins", MainMenuController.Playercoin);
+        Host.Do("click MainMenu FreeStyle");
+        Assert.Equal(1, MainMenuController.selectedplaystyle);
         Host.Do("wait 1.1");
         Assert.Equal(4, Application.loadedLevel);
     }
