@@ -55,11 +55,11 @@ public class colorChange : MonoBehaviour {
 	
 	/// <summary>
 	/// Handler for a board swatch; i is the index into board_Obj and tick_mark, and tick_mark must
-	/// have at least eight entries.
+	/// have at least nine entries, one per swatch 0–8.
 	/// </summary>
 	public void SetColor(int i)
 	{
-		// All eight ticks are cleared first so that only the chosen swatch stays marked.
+		// All nine ticks are cleared first so that only the chosen swatch stays marked.
 		tick_mark[0].SetActive(false);
 		tick_mark[1].SetActive(false);
 		tick_mark[2].SetActive(false);
@@ -68,6 +68,7 @@ public class colorChange : MonoBehaviour {
 		tick_mark[5].SetActive(false);
 		tick_mark[6].SetActive(false);
 		tick_mark[7].SetActive(false);
+		tick_mark[8].SetActive(false);
 		
 		byte r = 0;
 		byte g = 0;
@@ -147,6 +148,7 @@ public class colorChange : MonoBehaviour {
 		b_tick_mark[5].SetActive(false);
 		b_tick_mark[6].SetActive(false);
 		b_tick_mark[7].SetActive(false);
+		b_tick_mark[8].SetActive(false);
 		
 		byte r = 0;
 		byte g = 0;

@@ -137,14 +137,16 @@ public class MenuTests : GameTest
     {
         Load(0);
         colorChange colors = Obj("MainMenu").GetComponent<colorChange>();
-        Host.Do("click MainMenu SetColor 1");
+        Host.Do("click MainMenu SetColor 8");
         Host.Do("click MainMenu SetColor 3");
-        Assert.False(Shown("Tick1"));
+        Assert.False(Shown("Tick8"));
         Assert.True(Shown("Tick3"));
         Assert.Equal(colors.board_Obj[3].r, PlayerPrefs.GetFloat("br"));
         Assert.Equal(colors.board_Obj[3].g, PlayerPrefs.GetFloat("bg"));
         Assert.Equal(colors.board_Obj[3].b, PlayerPrefs.GetFloat("bb"));
+        Host.Do("click MainMenu SetColor_b 8");
         Host.Do("click MainMenu SetColor_b 5");
+        Assert.False(Shown("BorderTick8"));
         Assert.True(Shown("BorderTick5"));
         Assert.False(Shown("Tick5"));
         Assert.Equal(colors.bo_board_Obj[5].r, PlayerPrefs.GetFloat("bbr"));
