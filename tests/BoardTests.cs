@@ -76,6 +76,15 @@ public class BoardTests : GameTest
         Assert.Equal(4, ScoreMaintance.userScore);
         Assert.Equal(1, GetSetControl.packedtedCoinUR);
         Assert.False(ScoreMaintance.redcoinnow);
+        Solo(0);
+        GetSetControl.WhoHaveTN = 1;
+        Host.Do("stay Pocket1 whitecoin1");
+        GetSetControl.WhoHaveTN = 1;
+        Host.Do("stay Pocket1 redcoin");
+        Assert.Equal(5, ScoreMaintance.playerScore);
+        Assert.Equal(1, GetSetControl.packedtedCoinPR);
+        Host.Do("stay Pocket1 blackcoin1");
+        Assert.Equal(1, ScoreMaintance.userScore);
     }
 
     [Fact]
@@ -166,24 +175,63 @@ public class BoardTests : GameTest
         Assert.Equal(score, ScoreMaintance.userScore);
         Assert.Equal(turn, GetSetControl.WhoHaveTN);
         Assert.Equal(fine, Shown("FinePanel"));
+        Assert.True(Shown("Striker"));
         if (returned != null)
             Near(Obj("CoinFallIn").transform.position, GameObject.Find(returned).transform.position);
     }
 
+    [Fact]
+    public void FreestyleComputerFoulTakesBackItsOwnCoin()
+    {
+        Solo(1);
+        GetSetControl.WhoHaveTN = 1;
+        Host.Do("stay Pocket1 whitecoin1");
+        GetSetControl.WhoHaveTN = 1;
+        Host.Do("stay Pocket1 Striker");
+        Assert.Equal(9, ScoreMaintance.playerScore);
+        Near(Obj("CoinFallIn").transform.position, GameObject.Find("whitecoin1").transform.position);
+        Assert.True(Shown("Striker"));
+    }
+
     [Theory]
-    [InlineData(0, 150, 0, "WinPanel")]
-    [InlineData(0, 0, 150, "LossPanel")]
-    [InlineData(0, 125, 0, "LossPanel")]
-    [InlineData(1, 0, 150, "LossPanel")]
-    [InlineData(1, 0, 125, "WinPanel")]
-    public void FreestyleEndsAtOneHundredSixtyOrOneHundredThirtyFive(int turn, int user, int computer, string panel)
+    [InlineData(1, 0, -5, 5)]
+    [InlineData(1, 1, -5, 5)]
+    [InlineData(0, 1, -1, 0)]
+    public void DebtPutsBackOnlyTheCoinsThatRepayIt(int style, int turn, int debt, int repaid)
+    {
+        Solo(style);
+        GetSetControl.WhoHaveTN = turn;
+        Host.Do("stay Pocket1 whitecoin1");
+        GetSetControl.WhoHaveTN = turn;
+        Host.Do("stay Pocket1 whitecoin2");
+        if (turn == 0)
+            ScoreMaintance.userScore = debt;
+        else
+            ScoreMaintance.playerScore = debt;
+        GetSetControl.WhoHaveTN = turn;
+        Host.Do("stay Pocket1 whitecoin3");
+        Assert.Equal(repaid, turn == 0 ? ScoreMaintance.userScore : ScoreMaintance.playerScore);
+        Assert.True(Shown("whitecoin1"));
+        Assert.False(Shown("whitecoin2"));
+    }
+
+    [Theory]
+    [InlineData(0, 150, 0, true, "WinPanel")]
+    [InlineData(0, 0, 150, true, "LossPanel")]
+    [InlineData(0, 125, 0, true, "WinPanel")]
+    [InlineData(0, 125, 0, false, null)]
+    [InlineData(1, 0, 150, true, "LossPanel")]
+    [InlineData(1, 0, 125, true, "LossPanel")]
+    public void FreestyleEndsAtOneHundredSixtyOrOneHundredThirtyFive(int turn, int user, int computer, bool redOnBoard, string panel)
     {
         Solo(1);
         GetSetControl.WhoHaveTN = turn;
         ScoreMaintance.userScore = user;
         ScoreMaintance.playerScore = computer;
+        ScoreMaintance.redcoinnow = redOnBoard;
         Host.Do("stay Pocket1 whitecoin1");
-        Assert.True(Shown(panel));
+        Assert.Equal(panel == "WinPanel", Shown("WinPanel"));
+        Assert.Equal(panel == "LossPanel", Shown("LossPanel"));
     }
 
     [Fact]
@@ -244,6 +292,20 @@ public class BoardTests : GameTest
         Host.Do("wait 2.5");
         Assert.Equal("whitecoin2", strikerLR.target.name);
         Assert.True(strikerLR.searchC);
+    }
+
+    [Fact]
+    public void PossibleHitAddsASweepFacingTheCentreBeforeTheNextCoin()
+    {
+        Solo(0);
+        PlayerPrefs.SetInt("PossibleHit", 1);
+        GetSetControl.WhoHaveTN = 1;
+        Host.Do("wait 6");
+        Assert.Equal("whitecoin1", strikerLR.target.name);
+        Assert.True(strikerLR.searchC && strikerLR.posi);
+        Near((GetSetControl.RotatePoin - strikerLR.rightSide).normalized, Obj("Striker").transform.forward);
+        Host.Do("wait 3.5");
+        Assert.Equal("whitecoin2", strikerLR.target.name);
     }
 
     [Theory]

@@ -251,21 +251,23 @@ namespace Scripts.coinScript {
                             ScoreMaintance.redcoinnow = false;
                             smcall.UpdatePlayerscore(GetSetControl.WhoHaveTN);
                             GetSetControl.WhoHaveTN = 0;
+                            GetSetControl.packedtedCoinPR = 1;
+                            GetSetControl.packetcoincountR = 0;
                         } else {
                             GetSetControl.WhoHaveTN = 0;
                         }
                     } else if (col.tag == MainMenuController.Playercoin) {
-                        // While in debt, the opponent's own pocketed coins are put back. Unlike
-                        // the user branch, the score rises by one only once, after the loop.
+                        // While in debt, the opponent's own pocketed coins are put back, one point
+                        // each, until the debt is repaid, like the user branch.
                         if (ScoreMaintance.playerScore < 0) {
                             foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheydisable) {
                                 if (keyValuePair.Value.Equals(MainMenuController.Playercoin) &&
                                     ScoreMaintance.playerScore < 0) {
                                     cpcall.repositioningObj(keyValuePair.Key.ToString());
+                                    ScoreMaintance.playerScore++;
                                 }
                             }
 
-                            ScoreMaintance.playerScore++;
                             smcall.UpdatePlayerscore(GetSetControl.WhoHaveTN);
                             GetSetControl.WhoHaveTN = 0;
                         } else {
@@ -381,7 +383,7 @@ namespace Scripts.coinScript {
                                 searchcoinname = "whitecoins";
                             }
 
-                            foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheyUser) {
+                            foreach (KeyValuePair<string, string> keyValuePair in new List<KeyValuePair<string, string>>(coinPos.whataretheyUser)) {
                                 // At most one coin is returned, because the striker counter must
                                 // be exactly 1 and is then decremented.
                                 if (keyValuePair.Value.Equals(searchcoinname) && GetSetControl.packetcoincountS == 1) {
@@ -400,10 +402,12 @@ namespace Scripts.coinScript {
                                 }
                             }
                         }
+                        fcall.MoveBtn = false;
+                        fcall.repositioningStriker();
                     }
                 } else if (ScoreMaintance.userScore < 0) {
-                    foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheyUser) {
-                        if (keyValuePair.Value.Equals("whitecoins") || keyValuePair.Value.Equals("blackcoins") &&
+                    foreach (KeyValuePair<string, string> keyValuePair in new List<KeyValuePair<string, string>>(coinPos.whataretheyUser)) {
+                        if ((keyValuePair.Value.Equals("whitecoins") || keyValuePair.Value.Equals("blackcoins")) &&
                             ScoreMaintance.userScore < 0) {
                             ScoreMaintance.userScore += (GetSetControl.pointSetAll);
                             cpcall.repositioningObj(keyValuePair.Key.ToString());
@@ -423,8 +427,8 @@ namespace Scripts.coinScript {
                 }
 
                 // 160 is 135 plus the 25 red bonus. So 160 means every coin including the red is
-                // scored, and 135 means every coin is scored except the red. The higher total
-                // wins, and a tie goes to the side whose turn it was.
+                // scored, and 135 with the red still on the board means every coin is scored except
+                // the red. The higher total wins, and a tie goes to the side whose turn it was.
                 if (ScoreMaintance.userScore + ScoreMaintance.playerScore == 160) {
                     if (ScoreMaintance.userScore >= ScoreMaintance.playerScore) {
                         var au = 0;
@@ -453,7 +457,7 @@ namespace Scripts.coinScript {
 
                         smcall.matchwinorlosspanel(1, 0, GetSetControl.packedtedCoinUR, au, bc);
                     }
-                } else if (ScoreMaintance.userScore + ScoreMaintance.playerScore == 135) {
+                } else if (ScoreMaintance.userScore + ScoreMaintance.playerScore == 135 && ScoreMaintance.redcoinnow) {
                     var au = 0;
                     var bc = 0;
                     foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheyUser) {
@@ -463,7 +467,7 @@ namespace Scripts.coinScript {
                             bc++;
                         }
                     }
-                    smcall.matchwinorlosspanel(1, 0, GetSetControl.packedtedCoinUR, au, bc);
+                    smcall.matchwinorlosspanel(1, ScoreMaintance.userScore >= ScoreMaintance.playerScore ? 1 : 0, GetSetControl.packedtedCoinUR, au, bc);
                 }
             } else if (GetSetControl.WhoHaveTN == 1 && MainMenuController.selectedplaystyle == 1) {
                 // In freestyle the red is shown as the opponent's target once they reach 120.
@@ -494,10 +498,10 @@ namespace Scripts.coinScript {
                         fcall.MoveBtn = false;
                         fcall.repositioningStriker();
                     } else {
-                        // The opponent's foul takes coins back from the shared pocketed map,
-                        // costing 1 point each, not the coin's value.
-                        foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheydisable) {
-                            if (keyValuePair.Value.Equals("whitecoins") || keyValuePair.Value.Equals("blackcoins") &&
+                        // The opponent's foul takes a coin back from its own pocketed map, costing
+                        // 1 point, not the coin's value.
+                        foreach (KeyValuePair<string, string> keyValuePair in new List<KeyValuePair<string, string>>(coinPos.whataretheyPlayer)) {
+                            if ((keyValuePair.Value.Equals("whitecoins") || keyValuePair.Value.Equals("blackcoins")) &&
                                 GetSetControl.packetcoincountS == 1) {
                                 GetSetControl.packetcoincountS--;
                                 cpcall.repositioningObj(keyValuePair.Key.ToString());
@@ -506,12 +510,14 @@ namespace Scripts.coinScript {
                                 smcall.UpdatePlayerscore(GetSetControl.WhoHaveTN);
                             }
                         }
+                        fcall.MoveBtn = false;
+                        fcall.repositioningStriker();
                     }
                 } else if (ScoreMaintance.playerScore < 0) {
                     // The opponent's debt is repaid with the value of the last coin pocketed, like
                     // the user branch.
-                    foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheyPlayer) {
-                        if (keyValuePair.Value.Equals("whitecoins") || keyValuePair.Value.Equals("blackcoins") &&
+                    foreach (KeyValuePair<string, string> keyValuePair in new List<KeyValuePair<string, string>>(coinPos.whataretheyPlayer)) {
+                        if ((keyValuePair.Value.Equals("whitecoins") || keyValuePair.Value.Equals("blackcoins")) &&
                             ScoreMaintance.playerScore < 0) {
                             cpcall.repositioningObj(keyValuePair.Key.ToString());
                             coinPos.whataretheyPlayer[keyValuePair.Key] = "freestyle";
@@ -555,7 +561,7 @@ namespace Scripts.coinScript {
                         smcall.matchwinorlosspanel(1, 1, GetSetControl.packedtedCoinUR, au, bc);
                     }
 
-                } else if (ScoreMaintance.userScore + ScoreMaintance.playerScore == 135) {
+                } else if (ScoreMaintance.userScore + ScoreMaintance.playerScore == 135 && ScoreMaintance.redcoinnow) {
                     var au =0;
                     var bc = 0;
                     foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheyUser) {
@@ -565,7 +571,7 @@ namespace Scripts.coinScript {
                             bc++;
                         }
                     }
-                    smcall.matchwinorlosspanel(1, 1, GetSetControl.packedtedCoinUR, au, bc);
+                    smcall.matchwinorlosspanel(1, ScoreMaintance.playerScore >= ScoreMaintance.userScore ? 0 : 1, GetSetControl.packedtedCoinUR, au, bc);
 
                 }
             }

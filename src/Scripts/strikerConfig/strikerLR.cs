@@ -43,11 +43,12 @@ namespace Scripts.strikerConfig {
                 if (transform.position.Equals(leftSide) || transform.position.Equals(rightSide)) {
                     moveLR = !moveLR;
                     // count is 1 after SearchForCoin and grows by one per end reached, so the
-                    // first end only reverses direction. The rotation branch needs count to be
-                    // exactly 3.
+                    // first end only reverses direction. At the second end (count 2) a possible
+                    // hit runs one more sweep; the end after it, or a second end without one,
+                    // ends the search.
                     if (count >= 2) {
                         searchC = false;
-                        if (GetSetControl.GetBoolean("PossibleHit") && count == 3) {
+                        if (GetSetControl.GetBoolean("PossibleHit") && count == 2) {
                             // RotateSearchC turns searchC back on, so another sweep runs, now
                             // turning toward the fixed rotation point instead of the target.
                             RotateSearchC();
