@@ -131,9 +131,9 @@ public class HandAnimate : MonoBehaviour
     /// </summary>
     public void PlayIdleAniOut()
     {
-        ani.SetBool("makeshot", true);
-        ani.SetBool("leftshot", true);
-        ani.SetBool("rightshot", true);
+        ani.SetBool("makeshot", false);
+        ani.SetBool("leftshot", false);
+        ani.SetBool("rightshot", false);
         swipeAni_UI.SetActive(false);
         moveback = true;
     }

@@ -34,14 +34,22 @@ namespace Scripts.NBCarromScripts
         }
 
 
+        // A key press lasts one frame, which may hold no physics step or several, so it is read
+        // here and handed on through the shoot flag.
+        void Update()
+        {
+            if (Input.GetKeyDown(KeyCode.G))
+                shoot = true;
+        }
+
         void FixedUpdate()
         {
             float moveHorizontal = Input.GetAxis("Horizontal") * moveforce;
             float moveVertical = Input.GetAxis("Vertical") * moveforce;
 
-            // The shoot flag carries a request from shootstrikerNow into the physics step, and
-            // clearing it means each request applies force once.
-            if (Input.GetKeyDown(KeyCode.G) || shoot)
+            // The shoot flag carries a request from shootstrikerNow or the G key into the physics
+            // step, and clearing it means each request applies force once.
+            if (shoot)
             {
                 MoveBtn = true;
                 // Force along the striker's forward axis, scaled by moveforce, applied in a single
