@@ -36,10 +36,9 @@ namespace Scripts.coinScript {
             indi.text = "Pocket:" + col.name;
             Debug.Log("Triggering");
             Freezecall.PocketedCoinHide(col.name);
-            var ll = col.name.ToString();
             // A coin counts as white if either its tag is "whitecoins" or its name starts with
             // 'w'. Renaming a coin object can therefore change how it is scored.
-            if (col.tag == "whitecoins" || ll[0].Equals('w')) {
+            if (col.tag == "whitecoins" || col.name[0].Equals('w')) {
                 Debug.Log("whitecoin");
                 // Record whose turn it was when the coin fell, before the turn handover below
                 // changes WhoHaveTN. The freestyle branches use this to decide whose map gets the
@@ -72,7 +71,7 @@ namespace Scripts.coinScript {
                     }
 
                 }
-            } else if (col.tag == "blackcoins" || ll[0].Equals('b')) {
+            } else if (col.tag == "blackcoins" || col.name[0].Equals('b')) {
                 GetSetControl.IdentifyTN = GetSetControl.WhoHaveTN;
                 GetSetControl.packedtedCoinB++;
                 if (MainMenuController.selectedplaystyle == 0) {
@@ -146,7 +145,7 @@ namespace Scripts.coinScript {
                             foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheydisable) {
                                 if (keyValuePair.Value.Equals(MainMenuController.Usercoin) &&
                                     ScoreMaintance.userScore < 0) {
-                                    cpcall.repositioningObj(keyValuePair.Key.ToString());
+                                    cpcall.repositioningObj(keyValuePair.Key);
                                     ScoreMaintance.userScore++;
                                     smcall.UpdatePlayerscore(GetSetControl.WhoHaveTN);
                                 }
@@ -178,7 +177,7 @@ namespace Scripts.coinScript {
                                 if (keyValuePair.Value.Equals(MainMenuController.Usercoin) &&
                                     GetSetControl.packetcoincountS >= 1) {
                                     GetSetControl.packetcoincountS--;
-                                    cpcall.repositioningObj(keyValuePair.Key.ToString());
+                                    cpcall.repositioningObj(keyValuePair.Key);
                                     ScoreMaintance.userScore--;
                                     smcall.UpdatePlayerscore(GetSetControl.WhoHaveTN);
                                 }
@@ -263,7 +262,7 @@ namespace Scripts.coinScript {
                             foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheydisable) {
                                 if (keyValuePair.Value.Equals(MainMenuController.Playercoin) &&
                                     ScoreMaintance.playerScore < 0) {
-                                    cpcall.repositioningObj(keyValuePair.Key.ToString());
+                                    cpcall.repositioningObj(keyValuePair.Key);
                                     ScoreMaintance.playerScore++;
                                 }
                             }
@@ -292,7 +291,7 @@ namespace Scripts.coinScript {
                                 if (keyValuePair.Value.Equals(MainMenuController.Playercoin) &&
                                     GetSetControl.packetcoincountS >= 1) {
                                     GetSetControl.packetcoincountS--;
-                                    cpcall.repositioningObj(keyValuePair.Key.ToString());
+                                    cpcall.repositioningObj(keyValuePair.Key);
                                     ScoreMaintance.playerScore--;
                                     smcall.UpdatePlayerscore(GetSetControl.WhoHaveTN);
                                 }
@@ -388,11 +387,11 @@ namespace Scripts.coinScript {
                                 // be exactly 1 and is then decremented.
                                 if (keyValuePair.Value.Equals(searchcoinname) && GetSetControl.packetcoincountS == 1) {
                                     GetSetControl.packetcoincountS--;
-                                    cpcall.repositioningObj(keyValuePair.Key.ToString());
+                                    cpcall.repositioningObj(keyValuePair.Key);
                                     // Relabel the returned coin so it is not counted again as
                                     // pocketed by the user.
                                     coinPos.whataretheyUser[keyValuePair.Key] = "freestyle";
-                                    ScoreMaintance.userScore -= (GetSetControl.pointSetAll);
+                                    ScoreMaintance.userScore -= GetSetControl.pointSetAll;
                                     smcall.UpdatePlayerscore(GetSetControl.WhoHaveTN);
                                     // Returning a white also passes the turn. Returning a black
                                     // leaves it with the user.
@@ -409,8 +408,8 @@ namespace Scripts.coinScript {
                     foreach (KeyValuePair<string, string> keyValuePair in new List<KeyValuePair<string, string>>(coinPos.whataretheyUser)) {
                         if ((keyValuePair.Value.Equals("whitecoins") || keyValuePair.Value.Equals("blackcoins")) &&
                             ScoreMaintance.userScore < 0) {
-                            ScoreMaintance.userScore += (GetSetControl.pointSetAll);
-                            cpcall.repositioningObj(keyValuePair.Key.ToString());
+                            ScoreMaintance.userScore += GetSetControl.pointSetAll;
+                            cpcall.repositioningObj(keyValuePair.Key);
                             coinPos.whataretheyUser[keyValuePair.Key] = "freestyle";
                             smcall.UpdatePlayerscore(GetSetControl.WhoHaveTN);
                             if (GetSetControl.pointSetAll == 10) {
@@ -420,7 +419,7 @@ namespace Scripts.coinScript {
                     }
                 } else {
                     // A normal freestyle pocketing adds the coin's value and passes the turn.
-                    ScoreMaintance.userScore += (GetSetControl.pointSetAll);
+                    ScoreMaintance.userScore += GetSetControl.pointSetAll;
                     smcall.UpdatePlayerscore(GetSetControl.WhoHaveTN);
                     Debug.Log("freestyle11"+GetSetControl.pointSetAll);
                     GetSetControl.WhoHaveTN = 1;
@@ -504,7 +503,7 @@ namespace Scripts.coinScript {
                             if ((keyValuePair.Value.Equals("whitecoins") || keyValuePair.Value.Equals("blackcoins")) &&
                                 GetSetControl.packetcoincountS == 1) {
                                 GetSetControl.packetcoincountS--;
-                                cpcall.repositioningObj(keyValuePair.Key.ToString());
+                                cpcall.repositioningObj(keyValuePair.Key);
                                 coinPos.whataretheyPlayer[keyValuePair.Key] = "freestyle";
                                 ScoreMaintance.playerScore--;
                                 smcall.UpdatePlayerscore(GetSetControl.WhoHaveTN);
@@ -519,9 +518,9 @@ namespace Scripts.coinScript {
                     foreach (KeyValuePair<string, string> keyValuePair in new List<KeyValuePair<string, string>>(coinPos.whataretheyPlayer)) {
                         if ((keyValuePair.Value.Equals("whitecoins") || keyValuePair.Value.Equals("blackcoins")) &&
                             ScoreMaintance.playerScore < 0) {
-                            cpcall.repositioningObj(keyValuePair.Key.ToString());
+                            cpcall.repositioningObj(keyValuePair.Key);
                             coinPos.whataretheyPlayer[keyValuePair.Key] = "freestyle";
-                            ScoreMaintance.playerScore += (GetSetControl.pointSetAll);
+                            ScoreMaintance.playerScore += GetSetControl.pointSetAll;
                             smcall.UpdatePlayerscore(GetSetControl.WhoHaveTN);
                             if (GetSetControl.pointSetAll == 10) {
                                 GetSetControl.WhoHaveTN = 0;
@@ -529,7 +528,7 @@ namespace Scripts.coinScript {
                         }
                     }
                 } else {
-                    ScoreMaintance.playerScore += (GetSetControl.pointSetAll);
+                    ScoreMaintance.playerScore += GetSetControl.pointSetAll;
                     smcall.UpdatePlayerscore(GetSetControl.WhoHaveTN);
                     GetSetControl.WhoHaveTN = 0;
                 }
