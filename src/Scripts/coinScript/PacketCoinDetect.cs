@@ -280,7 +280,7 @@ namespace Scripts.coinScript {
                         smcall.UpdatePlayerscore(0);
                     } else if (col.name == "Striker") {
 
-                        // Opponent striker foul, mirroring the user's version at line 137, using
+                        // Opponent striker foul, mirroring the user's version above, using
                         // the opponent's coin colour.
                         if (ScoreMaintance.playerScore > 0) {
                             if (GetSetControl.packetcoincountFindP >= 1) {
@@ -430,43 +430,43 @@ namespace Scripts.coinScript {
                 // the red. The higher total wins, and a tie goes to the side whose turn it was.
                 if (ScoreMaintance.userScore + ScoreMaintance.playerScore == 160) {
                     if (ScoreMaintance.userScore >= ScoreMaintance.playerScore) {
-                        var au = 0;
-                        var bc = 0;
+                        var whiteCount = 0;
+                        var blackCount = 0;
                         // Count the user's pocketed whites and blacks for the result panel. Coins
                         // relabelled "freestyle" are not counted.
                         foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheyUser) {
                             if (keyValuePair.Value == "whitecoins") {
-                                au++;
+                                whiteCount++;
                             } else if (keyValuePair.Value == "blackcoins") {
-                                bc++;
+                                blackCount++;
                             }
                         }
 
-                        smcall.matchwinorlosspanel(1, 1, GetSetControl.packedtedCoinUR, au, bc);
+                        smcall.matchwinorlosspanel(1, 1, GetSetControl.packedtedCoinUR, whiteCount, blackCount);
                     } else {
-                        var au = 0;
-                        var bc = 0;
+                        var whiteCount = 0;
+                        var blackCount = 0;
                         foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheyUser) {
                             if (keyValuePair.Value == "whitecoins") {
-                                au++;
+                                whiteCount++;
                             } else if (keyValuePair.Value == "blackcoins") {
-                                bc++;
+                                blackCount++;
                             }
                         }
 
-                        smcall.matchwinorlosspanel(1, 0, GetSetControl.packedtedCoinUR, au, bc);
+                        smcall.matchwinorlosspanel(1, 0, GetSetControl.packedtedCoinUR, whiteCount, blackCount);
                     }
                 } else if (ScoreMaintance.userScore + ScoreMaintance.playerScore == 135 && ScoreMaintance.redcoinnow) {
-                    var au = 0;
-                    var bc = 0;
+                    var whiteCount = 0;
+                    var blackCount = 0;
                     foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheyUser) {
                         if (keyValuePair.Value == "whitecoins") {
-                            au++;
+                            whiteCount++;
                         } else if (keyValuePair.Value == "blackcoins") {
-                            bc++;
+                            blackCount++;
                         }
                     }
-                    smcall.matchwinorlosspanel(1, ScoreMaintance.userScore >= ScoreMaintance.playerScore ? 1 : 0, GetSetControl.packedtedCoinUR, au, bc);
+                    smcall.matchwinorlosspanel(1, ScoreMaintance.userScore >= ScoreMaintance.playerScore ? 1 : 0, GetSetControl.packedtedCoinUR, whiteCount, blackCount);
                 }
             } else if (GetSetControl.WhoHaveTN == 1 && MainMenuController.selectedplaystyle == 1) {
                 // In freestyle the red is shown as the opponent's target once they reach 120.
@@ -535,42 +535,42 @@ namespace Scripts.coinScript {
 
                 if (ScoreMaintance.userScore + ScoreMaintance.playerScore == 160) {
                     if (ScoreMaintance.playerScore >= ScoreMaintance.userScore) {
-                        var au = 0;
-                        var bc = 0;
+                        var whiteCount = 0;
+                        var blackCount = 0;
                         foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheyUser) {
                             if (keyValuePair.Value == "whitecoins") {
-                                au++;
+                                whiteCount++;
                             } else if (keyValuePair.Value == "blackcoins") {
-                                bc++;
+                                blackCount++;
                             }
                         }
 
-                        smcall.matchwinorlosspanel(1, 0, GetSetControl.packedtedCoinUR, au, bc);
+                        smcall.matchwinorlosspanel(1, 0, GetSetControl.packedtedCoinUR, whiteCount, blackCount);
                     } else {
-                        var au = 0;
-                        var bc = 0;
+                        var whiteCount = 0;
+                        var blackCount = 0;
                         foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheyUser) {
                             if (keyValuePair.Value == "whitecoins") {
-                                au++;
+                                whiteCount++;
                             } else if (keyValuePair.Value == "blackcoins") {
-                                bc++;
+                                blackCount++;
                             }
                         }
 
-                        smcall.matchwinorlosspanel(1, 1, GetSetControl.packedtedCoinUR, au, bc);
+                        smcall.matchwinorlosspanel(1, 1, GetSetControl.packedtedCoinUR, whiteCount, blackCount);
                     }
 
                 } else if (ScoreMaintance.userScore + ScoreMaintance.playerScore == 135 && ScoreMaintance.redcoinnow) {
-                    var au =0;
-                    var bc = 0;
+                    var whiteCount = 0;
+                    var blackCount = 0;
                     foreach (KeyValuePair<string, string> keyValuePair in coinPos.whataretheyUser) {
                         if (keyValuePair.Value == "whitecoins") {
-                            au++;
+                            whiteCount++;
                         } else if (keyValuePair.Value == "blackcoins") {
-                            bc++;
+                            blackCount++;
                         }
                     }
-                    smcall.matchwinorlosspanel(1, ScoreMaintance.playerScore >= ScoreMaintance.userScore ? 0 : 1, GetSetControl.packedtedCoinUR, au, bc);
+                    smcall.matchwinorlosspanel(1, ScoreMaintance.playerScore >= ScoreMaintance.userScore ? 0 : 1, GetSetControl.packedtedCoinUR, whiteCount, blackCount);
 
                 }
             }
