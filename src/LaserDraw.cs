@@ -23,7 +23,7 @@ public class LaserDraw : MonoBehaviour
 
     void MakeADot(Vector3 newDotPosition)
     {
-        Transform newDot = (Transform)Instantiate(DotPrefab, newDotPosition, Quaternion.identity);
+        Transform newDot = Instantiate(DotPrefab, newDotPosition, Quaternion.identity);
         if (lastPointExists)
         {
             GameObject newCube = new GameObject("Cube");
