@@ -24,27 +24,27 @@ namespace Scripts.MainMenuScript
         void Update()
         {
             // If there are two touches on the device...
+            // Zoom runs only with exactly two touches; a third finger stops the gesture.
             if (Input.touchCount == 2)
             {
                 // Store both touches.
                 Touch touchZero = Input.GetTouch(0);
-                // Zoom runs only with exactly two touches; a third finger stops the gesture.
                 Touch touchOne = Input.GetTouch(1);
 
                 // Find the position in the previous frame of each touch.
-                Vector2 touchZeroPrevPos = touchZero.position - touchZero.deltaPosition;
                 // Subtracting this frame's movement recovers each finger's previous position, so
                 // no history has to be stored.
+                Vector2 touchZeroPrevPos = touchZero.position - touchZero.deltaPosition;
                 Vector2 touchOnePrevPos = touchOne.position - touchOne.deltaPosition;
 
                 // Find the magnitude of the vector (the distance) between the touches in each frame.
                 float prevTouchDeltaMag = (touchZeroPrevPos - touchOnePrevPos).magnitude;
-                // The spacing difference (previous minus current) is positive as fingers close,
-                // which zooms out. Spacing falling from 200 to 180 pixels gives +20, raising the
-                // orthographic size by 10 at speed 0.5.
                 float touchDeltaMag = (touchZero.position - touchOne.position).magnitude;
 
                 // Find the difference in the distances between each frame.
+                // The spacing difference (previous minus current) is positive as fingers close,
+                // which zooms out. Spacing falling from 200 to 180 pixels gives +20, raising the
+                // orthographic size by 10 at speed 0.5.
                 float deltaMagnitudeDiff = prevTouchDeltaMag - touchDeltaMag;
 
                 // If the camera is orthographic...
