@@ -13,43 +13,43 @@ public static class Host
 {
     public static void Do(string line)
     {
-        string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (w.Length == 0)
+        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0)
             return;
         try
         {
             bool done = true;
-            switch (w[0])
+            switch (words[0])
             {
                 case "click":
-                    done = Find(w[1], false).SendMessage(w[2], w.Length > 3 ? w[3] : null);
+                    done = Find(words[1], false).SendMessage(words[2], words.Length > 3 ? words[3] : null);
                     break;
                 case "toggle":
-                    Find(w[1], false).GetComponent<Toggle>().isOn = w[2] == "on";
+                    Find(words[1], false).GetComponent<Toggle>().isOn = words[2] == "on";
                     break;
                 case "key":
-                    Input.PressKey(Enum.Parse<KeyCode>(w[1]));
+                    Input.PressKey(Enum.Parse<KeyCode>(words[1]));
                     break;
                 case "touch":
-                    float[] f = w.Skip(1).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+                    float[] numbers = words.Skip(1).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
                     Input.SetTouches(
-                        new Touch { position = new Vector2(f[0], f[1]), deltaPosition = new Vector2(f[2], f[3]) },
-                        new Touch { position = new Vector2(f[4], f[5]), deltaPosition = new Vector2(f[6], f[7]) });
+                        new Touch { position = new Vector2(numbers[0], numbers[1]), deltaPosition = new Vector2(numbers[2], numbers[3]) },
+                        new Touch { position = new Vector2(numbers[4], numbers[5]), deltaPosition = new Vector2(numbers[6], numbers[7]) });
                     break;
                 case "enter":
-                    done = Find(w[1], true).SendMessage("OnTriggerEnter", Find(w[2], true).GetComponent<Collider>());
+                    done = Find(words[1], true).SendMessage("OnTriggerEnter", Find(words[2], true).GetComponent<Collider>());
                     break;
                 case "stay":
-                    done = Find(w[1], true).SendMessage("OnTriggerStay", Find(w[2], true).GetComponent<Collider>());
+                    done = Find(words[1], true).SendMessage("OnTriggerStay", Find(words[2], true).GetComponent<Collider>());
                     break;
                 case "hit":
-                    done = Find(w[1], true).SendMessage("OnCollisionEnter", new Collision { collider = Find(w[2], true).GetComponent<Collider>() });
+                    done = Find(words[1], true).SendMessage("OnCollisionEnter", new Collision { collider = Find(words[2], true).GetComponent<Collider>() });
                     break;
                 case "wait":
-                    Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture));
+                    Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
                     break;
                 case "show":
-                    foreach (GameObject shown in Engine.Objects.Where(o => o.name == w[1]).ToList())
+                    foreach (GameObject shown in Engine.Objects.Where(o => o.name == words[1]).ToList())
                         Console.WriteLine(Show(shown));
                     break;
                 default:

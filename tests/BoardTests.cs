@@ -10,8 +10,8 @@ using Xunit;
 
 public class BoardTests : GameTest
 {
-    const float H = 4.45257f;
-    static readonly Vector3 StrikerStart = new Vector3(0f, H, -18f);
+    const float Height = 4.45257f;
+    static readonly Vector3 StrikerStart = new Vector3(0f, Height, -18f);
 
     /// <summary>The menu's choices for a solo game on board 6 with the black coins, then its level.</summary>
     static void Solo(int style)
@@ -93,7 +93,7 @@ public class BoardTests : GameTest
         Solo(0);
         Host.Do("stay Pocket1 blackcoin1");
         GetSetControl.WhoHaveTN = 0;
-        Obj("Striker").transform.position = new Vector3(3f, H, -10f);
+        Obj("Striker").transform.position = new Vector3(3f, Height, -10f);
         Host.Do("stay Pocket1 Striker");
         Assert.True(Shown("blackcoin1"));
         Near(Obj("CoinFallIn").transform.position, Obj("blackcoin1").transform.position);
@@ -318,8 +318,8 @@ public class BoardTests : GameTest
         MainMenuController.selectedSoloBoard = board;
         Load(board == 4 ? 1 : 4);
         strikerLR.SearchForCoin(coin);
-        Assert.Equal(new Vector3(left, H, z), strikerLR.leftSide);
-        Assert.Equal(new Vector3(right, H, z), strikerLR.rightSide);
+        Assert.Equal(new Vector3(left, Height, z), strikerLR.leftSide);
+        Assert.Equal(new Vector3(right, Height, z), strikerLR.rightSide);
         Assert.Equal(leftward, strikerLR.moveLR);
     }
 
@@ -332,9 +332,9 @@ public class BoardTests : GameTest
         Assert.True(Shown("SwipeHint"));
         Assert.True(animator.flags["makeshot"] && animator.flags["leftshot"] && animator.flags["rightshot"]);
         Assert.True(strikerLR.moveLR);
-        Obj("Striker").transform.position = new Vector3(2f, H, -18f);
+        Obj("Striker").transform.position = new Vector3(2f, Height, -18f);
         Host.Do("wait 1");
-        Near(new Vector3(-1.5f, H + 1f, -20f), Obj("Hand").transform.position);
+        Near(new Vector3(-1.5f, Height + 1f, -20f), Obj("Hand").transform.position);
         Host.Do("click Hand PlayHandAni 2");
         Assert.False(animator.flags["makeshot"]);
         Assert.Equal(2f, animator.speed);
